@@ -2,7 +2,12 @@
 # Builds the site, starts MariaDB, fastcgi-mono-server4 and nginx, and serves http://127.0.0.1:8080/ until stopped.
 cd "$(dirname "$0")/src/POSSystem"
 DATA=${DATA:-$PWD/data}
-trap 'kill $(jobs -p) 2>/dev/null; wait' EXIT
+stop()
+{
+    kill $(jobs -p) 2>/dev/null
+    wait
+}
+trap stop EXIT
 trap exit INT TERM
 dotnet build -v q || exit 1
 if [ ! -d "$DATA/db" ]

@@ -2,7 +2,7 @@
 # Builds and starts the site on a fresh database, checks each job of the Shop Category page through it, and stops it all.
 export DATA=$(mktemp -d)
 . "$(dirname "$0")/run.sh"
-trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$DATA"' EXIT
+trap 'stop; rm -rf "$DATA"' EXIT
 U=http://127.0.0.1:8080
 PAGE=$U/Preferences/ShopCategoryInfo.aspx
 C="curl -s -b $DATA/jar -c $DATA/jar"
