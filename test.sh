@@ -44,6 +44,9 @@ R=$($C "$PAGE?act=s&ShopCategoryId=1&ShopCategoryName=Fresh%20Food")
 grep -q 'tdShopCateId_0">1 <.*>Fresh Food</a>' <<< "$R" && ! grep -q '>Food</a>' <<< "$R"
 check "rename"
 
+$C "$PAGE?act=s&ShopCategoryId=1&ShopCategoryName=Kid%27s%20%26%20Co" | grep -q '>Kid&#39;s &amp; Co</a>.*delete Kid\\u0027s &amp; Co ?'
+check "rename: name encoded in the list and in the delete confirm"
+
 $C "$PAGE?act=d&CatId=1" | grep -q 'tdShopCateId_0">2 <' && addShopCat Snacks | grep -q 'tdShopCateId_1">3 <.*>Snacks</a>'
 check "delete: row gone, next id kept"
 

@@ -106,12 +106,12 @@ public partial class Preferences_ShopCategoryInfo : System.Web.UI.Page
 
             sb.Append("<td style=\"width:4%; text-align:right;\" class=\"smalltext\">" + (i + 1) + "</td>");
             sb.Append("<td style=\"display:none\" id=\"tdShopCateId_" + i + "\">" + dt.Rows[i]["ShopCategoryID"] + " </td>");
-            sb.Append("<td id=\"tdShopCateName_" + i + "\" class=\"smalltext\">" + "<a href=\"#\" title=\"Add Shop Category Data\" onclick=\"window.open('ShopCategoryData.aspx?Cat=" + dt.Rows[i]["ShopCategoryID"] + "', 'newWindow', 'width=650,height=400,location=no,menubar=no', true);\">" + dt.Rows[i]["ShopCategoryDesp"] + "</a></td>");
+            sb.Append("<td id=\"tdShopCateName_" + i + "\" class=\"smalltext\">" + "<a href=\"#\" title=\"Add Shop Category Data\" onclick=\"window.open('ShopCategoryData.aspx?Cat=" + dt.Rows[i]["ShopCategoryID"] + "', 'newWindow', 'width=650,height=400,location=no,menubar=no', true);\">" + HttpUtility.HtmlEncode(dt.Rows[i]["ShopCategoryDesp"]) + "</a></td>");
 
             sb.Append("<td style=\"text-align:center; width:10%;\" class=\"smalltext\">" +
                                          "<a id=\"btnE_" + i + "\" title=\"Edit\" href=\"#\" onclick=\"onEditRow('" + i + "')\"><img src=\"../images/Backoffice/edit.png\" /></a>" +                                   
                                          "<a id=\"btnS_" + i + "\" title=\"Save\" href=\"#\" onclick=\"onSaveRow('" + i + "')\" style=\"display:none;\"><img src=\"../images/Backoffice/save.gif\" /></a>" +
-                                         "<a id=\"btnD_" + i + "\" title=\"Delete\" href=\"#\" onclick=\"if(confirm('Do you want to delete " + dt.Rows[i]["ShopCategoryDesp"] + " ? ')) window.location='ShopCategoryInfo.aspx?act=d&CatId=" + dt.Rows[i]["ShopCategoryID"] + "';\"><img src=\"../images/Backoffice/delete.png\" /></a>" +
+                                         "<a id=\"btnD_" + i + "\" title=\"Delete\" href=\"#\" onclick=\"if(confirm('Do you want to delete " + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode(dt.Rows[i]["ShopCategoryDesp"].ToString())) + " ? ')) window.location='ShopCategoryInfo.aspx?act=d&CatId=" + dt.Rows[i]["ShopCategoryID"] + "';\"><img src=\"../images/Backoffice/delete.png\" /></a>" +
                                          "<a id=\"btnRe_" + i + "\" title=\"Cancel\" href=\"#\" onclick=\"onRestoreRow('" + i + "')\" style=\"display:none;\"><img src=\"../images/Backoffice/undo.png\" /></a> " +
                                      "</td>");
 
