@@ -39,7 +39,7 @@ public partial class Preferences_ShopCategoryInfo : System.Web.UI.Page
                 }
             }
 
-            GenExpenseDataHtmlTable();
+            GenShopCategoryDataHtmlTable();
         }
         else
         {           
@@ -82,11 +82,11 @@ public partial class Preferences_ShopCategoryInfo : System.Web.UI.Page
 
         txtShopCat.Text = "";
 
-        GenExpenseDataHtmlTable();
+        GenShopCategoryDataHtmlTable();
 
     }
 
-    protected void GenExpenseDataHtmlTable()
+    protected void GenShopCategoryDataHtmlTable()
     {      
         StringBuilder sb = new StringBuilder();
 
