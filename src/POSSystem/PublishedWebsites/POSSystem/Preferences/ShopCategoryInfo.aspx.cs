@@ -141,7 +141,7 @@ public partial class Preferences_ShopCategoryInfo : System.Web.UI.Page
                     inMaxCategoryID = Convert.ToInt32(rdr["MaxShopCategoryId"]);
                 }
             }
-            return inMaxCategoryID += 1;
+            return inMaxCategoryID + 1;
         }
     }
 
